@@ -17,9 +17,10 @@ namespace GrafikaPerPixel
         }
         private WriteableBitmap twórzRysunek(double width, double height)
         {
-            // Before layout, ActualWidth or ActualHeight can be zero, and zero pixel dimensions
-            // cannot form a bitmap, so null clears the image instead.
-            if (double.IsNaN(width) || double.IsNaN(height) || width == 0 || height == 0)
+            // Before layout, ActualWidth or ActualHeight can be zero, and a size below one pixel
+            // truncates to zero pixel dimensions, which cannot form a bitmap, so null clears the
+            // image instead.
+            if (double.IsNaN(width) || double.IsNaN(height) || width < 1 || height < 1)
                 return null;
             // The double sizes are truncated to whole pixels.
             WriteableBitmap writeableBitmap = new WriteableBitmap((int)width, (int)height, 0d, 0d, PixelFormats.Bgr32, null);
