@@ -26,11 +26,11 @@ namespace GrafikaPerPixel
             WriteableBitmap writeableBitmap = new WriteableBitmap((int)width, (int)height, 0d, 0d, PixelFormats.Bgr32, null);
             // Rounds bits up to whole bytes; Bgr32 gives 32 bits, so 4 bytes per pixel, and the
             // fourth byte is left unused by that format.
-            int UnitsPerPixel = (writeableBitmap.Format.BitsPerPixel + 7) / 8;
-            int UnitsPerRow = writeableBitmap.PixelWidth * UnitsPerPixel;
-            int UnitsCount = UnitsPerRow * writeableBitmap.PixelHeight;
+            int bytesPerPixel = (writeableBitmap.Format.BitsPerPixel + 7) / 8;
+            int bytesPerRow = writeableBitmap.PixelWidth * bytesPerPixel;
+            int byteCount = bytesPerRow * writeableBitmap.PixelHeight;
 
-            byte[] pixels = new byte[UnitsCount];
+            byte[] pixels = new byte[byteCount];
 
             for (int x = 0; x < writeableBitmap.PixelWidth; x++)
             {
@@ -38,7 +38,7 @@ namespace GrafikaPerPixel
                 {
                     // Row-major byte offset: at width 100, pixel (3, 2) starts at (3 + 200) * 4 =
                     // 812.
-                    int index = (x + y * writeableBitmap.PixelWidth) * UnitsPerPixel;
+                    int index = (x + y * writeableBitmap.PixelWidth) * bytesPerPixel;
                     pixels[index + 0] = 0;
                     // Sine in [-1, 1] is shifted to [0, 2] and halved, giving 0..255; sin = 1
                     // yields exactly 255, which still fits in a byte.
@@ -49,7 +49,7 @@ namespace GrafikaPerPixel
             }
 
             Int32Rect int32Rect = new Int32Rect(0, 0, writeableBitmap.PixelWidth, writeableBitmap.PixelHeight);
-            writeableBitmap.WritePixels(int32Rect, pixels, UnitsPerRow, 0);
+            writeableBitmap.WritePixels(int32Rect, pixels, bytesPerRow, 0);
 
             return writeableBitmap;
         }
